@@ -105,6 +105,7 @@ public class PlayerMovement : MonoBehaviour
 
 			if (Input.GetKeyDown (KeyCode.S) && kicking) 
 			{
+				col2d.enabled = true; //the kick turns the foot on, as TouchKick does
 				kicking = false;
 				anim.SetBool ("isKicking", true);
 				rigidbody2d.AddForce (new Vector2 (-300, -300));
@@ -136,6 +137,7 @@ public class PlayerMovement : MonoBehaviour
 		}
 		if (Input.GetKeyDown (KeyCode.S) && kicking)    
 		{
+			col2d.enabled = true; //the kick turns the foot on, as TouchKick does
 			kicking = false;
 			anim.SetBool ("isKicking", true);
 			rigidbody2d.AddForce (new Vector2 (300, -300));

@@ -87,6 +87,7 @@ public class PlayerMovementTwo : MonoBehaviour
 
 			if (Input.GetKeyDown (KeyCode.D) && kicking2) 
 			{
+				col2d.enabled = true; //the kick turns the foot on, as TouchKick does
 				kicking2 = false;
 				anim.SetBool ("isKicking", true);
 				rigidbody2d.AddForce (new Vector2 (300, -300));
@@ -132,6 +133,7 @@ public class PlayerMovementTwo : MonoBehaviour
 		}
 		if (Input.GetKeyDown (KeyCode.D) && kicking2)    
 		{
+			col2d.enabled = true; //the kick turns the foot on, as TouchKick does
 			kicking2 = false;
 			anim.SetBool ("isKicking", true);
 			rigidbody2d.AddForce (new Vector2 (-300, -300));
