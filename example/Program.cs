@@ -53,8 +53,8 @@ public static class Program
 					Console.WriteLine("not here: " + command);
 				break;
 		}
-		for (var i = 0; i < steps && !Application.quit; i++)
-			Application.Step();
+		for (var i = 0; i < steps && !Application.quit; ) //frames, until that many fixed steps ran, or one frame each while paused
+			i += Math.Max(Application.Step(), Time.timeScale > 0f ? 0 : 1);
 	}
 
 	/// <summary>

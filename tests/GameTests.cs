@@ -104,11 +104,17 @@ public class GameTests
 	{
 		Start("play", "s");
 		Assert.False(Scenes.p1.anim.GetBool("isKicking")); //no jump, no kick
-		Play("w");
+		for (var frame = 0; frame < 6; frame++) //one frame in six runs no fixed step: W on any frame jumps
+		{
+			Play("wait 3", "w");
+			Assert.True(Scenes.p1.anim.GetBool("isJumping"));
+		}
 		Assert.True(Scenes.p1.rigidbody2d.velocity.y > 0f);
-		Assert.True(Scenes.p1.anim.GetBool("isJumping"));
 		Assert.True(Scenes.p1.kicking);
+		Play("wait 0.1");
 		var up = Scenes.p1.rigidbody2d.velocity.y;
+		Play("w");
+		Assert.True(Scenes.p1.rigidbody2d.velocity.y < up); //no second jump in the air
 		Play("s");
 		Assert.True(Scenes.p1.anim.GetBool("isKicking"));
 		Assert.True(Scenes.p1.rigidbody2d.velocity.x > 0f);
@@ -121,8 +127,15 @@ public class GameTests
 	{
 		Start("play", "d");
 		Assert.False(Scenes.p2.anim.GetBool("isKicking"));
+		for (var frame = 0; frame < 6; frame++)
+		{
+			Play("wait 3", "e");
+			Assert.True(Scenes.p2.anim.GetBool("isJumping"));
+		}
+		Play("wait 0.1");
+		var up = Scenes.p2.rigidbody2d.velocity.y;
 		Play("e", "d");
-		Assert.True(Scenes.p2.anim.GetBool("isJumping"));
+		Assert.True(Scenes.p2.rigidbody2d.velocity.y < up - 5f); //no second jump in the air, and the kick pushes down
 		Assert.True(Scenes.p2.anim.GetBool("isKicking"));
 		Assert.True(Scenes.p2.rigidbody2d.velocity.x < 0f);
 		Assert.True(Scenes.p2.col2d.enabled);
@@ -147,7 +160,7 @@ public class GameTests
 	[Fact]
 	public void LeavingTheGroundTurnsTheFootOffAndLandingEndsTheJump()
 	{
-		Start("play", "w", "e");
+		Start("play", "w", "e", "wait 0.02"); //a key's force moves the body at the next fixed step
 		Assert.True(PlayerMovement.inAir);
 		Assert.True(PlayerMovementTwo.inAir2);
 		Assert.False(Scenes.p1.col2d.enabled);

@@ -96,7 +96,7 @@ public class PlayerMovement : MonoBehaviour
 
 		} else 
 		{
-			if (Input.GetKeyDown (KeyCode.W)) 
+			if (Input.GetKeyDown (KeyCode.W) && inAir==false) //no jump in the air, as TouchUp
 			{
 				kicking = true;
 				rigidbody2d.AddForce( new Vector2( 0, 500 ) );
@@ -129,7 +129,7 @@ public class PlayerMovement : MonoBehaviour
 	/// </summary>
 	public void MovePlayer ()
 	{
-		if (Input.GetKeyDown (KeyCode.W)) 
+		if (Input.GetKeyDown (KeyCode.W) && inAir==false) //no jump in the air, as TouchUp
 		{ 
 			kicking = true;
 			rigidbody2d.AddForce( new Vector2( 0, 500 ) ); 
@@ -167,8 +167,8 @@ public class PlayerMovement : MonoBehaviour
 
 	}
 
-	// Called every physics step
-	void FixedUpdate () 
+	// Called every frame, as the keys are read here
+	void Update () 
 	{
 
 		myPosOne = transform.position; 

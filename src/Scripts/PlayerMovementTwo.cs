@@ -78,7 +78,7 @@ public class PlayerMovementTwo : MonoBehaviour
 
 		} else 
 		{
-			if (Input.GetKeyDown (KeyCode.E)) 
+			if (Input.GetKeyDown (KeyCode.E) && inAir2==false) //no jump in the air, as TouchUp
 			{
 				kicking2 = true;
 				rigidbody2d.AddForce( new Vector2( 0, 500 ) );
@@ -125,7 +125,7 @@ public class PlayerMovementTwo : MonoBehaviour
 	/// </summary>
 	public void MovePlayer ()
 	{
-		if (Input.GetKeyDown (KeyCode.E)) 
+		if (Input.GetKeyDown (KeyCode.E) && inAir2==false) //no jump in the air, as TouchUp
 		{ 
 			kicking2 = true;
 			rigidbody2d.AddForce( new Vector2( 0, 500 ) ); 
@@ -158,8 +158,8 @@ public class PlayerMovementTwo : MonoBehaviour
 		}	
 	}
 
-	// Called every physics step
-	void FixedUpdate () 
+	// Called every frame, as the keys are read here
+	void Update () 
 	{
 
 		myPosTwo = transform.position; 

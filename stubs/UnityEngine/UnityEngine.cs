@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine), which is not on these machines: only the types and members
-// that the scripts call, plus the few that the host (example/) needs to build scenes and run them step by step.
+// that the scripts call, plus the few that the host (example/) needs to build scenes and run them frame by frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -119,9 +119,10 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal static int steps;
+		internal static double clock; // game time, advanced each frame by the time scale
 		public static float timeScale = 1f;
 		public static readonly float fixedDeltaTime = 0.02f;
-		public static float time { get { return steps * fixedDeltaTime; } }
+		public static float time { get { return (float)clock; } }
 	}
 
 	public static class Input
@@ -129,7 +130,7 @@ namespace UnityEngine
 		internal static HashSet<KeyCode> down = new HashSet<KeyCode>();
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		/// <summary>
-		/// Host: the key goes down; GetKeyDown is true during the next step
+		/// Host: the key goes down; GetKeyDown is true during the next frame
 		/// </summary>
 		public static void Press(KeyCode key) { down.Add(key); }
 	}
@@ -212,13 +213,14 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Scene loading and the host's fixed-step loop
+	/// Scene loading and the host's frame loop
 	/// </summary>
 	public static class Application
 	{
 		static Action[] levels;
 		static int pending = -1;
 		public static int loadedLevel = -1;
+		public static int targetFrameRate = 60;
 		public static bool quit;
 
 		public static void LoadLevel(int level)
@@ -226,7 +228,7 @@ namespace UnityEngine
 			if (level < 0 || level >= levels.Length)
 				Debug.LogError("Level " + level + " is not in the build");
 			else
-				pending = level; // takes effect before the next step
+				pending = level; // takes effect before the next frame
 		}
 
 		public static void Quit() { quit = true; }
@@ -238,6 +240,7 @@ namespace UnityEngine
 		{
 			levels = builders;
 			Time.steps = 0;
+			Time.clock = 0;
 			Time.timeScale = 1f;
 			quit = false;
 			LoadLevel(0);
@@ -245,9 +248,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Host: one fixed step; a pending level is loaded first, and a time scale of 0 stops the rest
+		/// Host: one frame; a pending level is loaded first, then come the fixed steps that game time has reached (none
+		/// in some frames, and none while the time scale is 0), then Update. Returns the number of fixed steps
 		/// </summary>
-		public static void Step()
+		public static int Step()
 		{
 			if (pending >= 0)
 			{
@@ -259,19 +263,24 @@ namespace UnityEngine
 				foreach (var o in GameObject.scene.ToArray())
 					o.Send("Start");
 			}
-			if (Time.timeScale > 0f)
+			Time.clock += Time.timeScale / (double)targetFrameRate;
+			var objects = GameObject.scene.ToArray();
+			var ground = GameObject.scene.Find(o => o.tag == "base");
+			var steps = 0;
+			for (; Time.steps < Math.Floor(Time.clock / Time.fixedDeltaTime + 0.001); steps++)
 			{
 				Time.steps++;
-				var objects = GameObject.scene.ToArray();
 				foreach (var o in objects)
 					o.Send("FixedUpdate");
-				var ground = GameObject.scene.Find(o => o.tag == "base");
 				foreach (var o in objects)
 					foreach (var c in o.components)
 						(c as Rigidbody2D)?.Simulate(ground);
-				MonoBehaviour.Resume();
 			}
+			foreach (var o in objects)
+				o.Send("Update");
+			MonoBehaviour.Resume();
 			Input.down.Clear();
+			return steps;
 		}
 	}
 }
