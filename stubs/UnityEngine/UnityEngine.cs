@@ -266,8 +266,8 @@ namespace UnityEngine
 			Time.clock += Time.timeScale / (double)targetFrameRate;
 			var objects = GameObject.scene.ToArray();
 			var ground = GameObject.scene.Find(o => o.tag == "base");
-			var steps = 0;
-			for (; Time.steps < Math.Floor(Time.clock / Time.fixedDeltaTime + 0.001); steps++)
+			var first = Time.steps;
+			while (Time.steps < Math.Floor(Time.clock / Time.fixedDeltaTime + 0.001))
 			{
 				Time.steps++;
 				foreach (var o in objects)
@@ -280,7 +280,7 @@ namespace UnityEngine
 				o.Send("Update");
 			MonoBehaviour.Resume();
 			Input.down.Clear();
-			return steps;
+			return Time.steps - first;
 		}
 	}
 }
