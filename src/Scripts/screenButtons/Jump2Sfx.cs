@@ -15,7 +15,7 @@ public class Jump2Sfx : MonoBehaviour
 	/// cooldown for the jump button for player2
 	/// </summary>
 	/// <returns>The timer.</returns>
-	public IEnumerator JumpTimer1()
+	public IEnumerator JumpTimer2()
 	{
 		A2.enabled = false; //disables the button for a cooldown
 		yield return new WaitForSeconds (1.2F);
@@ -31,7 +31,7 @@ public class Jump2Sfx : MonoBehaviour
 	public void JumpSfxM2()
 	{
 			jumpSfx2.Play ();
-			StartCoroutine (JumpTimer1());
+			StartCoroutine (JumpTimer2());
 	}
 
 }
